@@ -25,7 +25,7 @@ namespace Gyrator2
 
         static Applications()
         {
-            path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\Applications.ini";
+            path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Applications.ini";
             loadRules();
         }
 

@@ -73,7 +73,7 @@ namespace Gyrator2
     /// Events.ini lives beside the executable.
     /// </summary>
     internal static string path = Path.GetDirectoryName(
-      Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\Events.ini";
+      Assembly.GetExecutingAssembly().Location) + @"\Events.ini";
 
     internal static bool learning = false;
 

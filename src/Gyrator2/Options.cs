@@ -14,7 +14,7 @@ namespace Gyrator2
 
         static Options()
         {
-            path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)+ @"\Options.ini";
+            path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)+ @"\Options.ini";
             loadConfiguration();
         }
 
