@@ -21,9 +21,14 @@ namespace Gyrator2.Tests
             Environment.SetEnvironmentVariable("DEVICE_LOG", log);
         }
 
-        internal static void Poll(string vector, string stylus = "in", string windowClass = "Desktop", string title = "Today")
+        internal static void Set(string vector, string stylus = "in", string windowClass = "Desktop", string title = "Today")
         {
             File.WriteAllText(state, vector + "\n" + stylus + "\n" + windowClass + "\n" + title + "\n");
+        }
+
+        internal static void Poll(string vector, string stylus = "in", string windowClass = "Desktop", string title = "Today")
+        {
+            Set(vector, stylus, windowClass, title);
             SensorInfo.pollSensor(null, EventArgs.Empty);
         }
 
@@ -40,6 +45,22 @@ namespace Gyrator2.Tests
         internal static string Log()
         {
             return File.ReadAllText(log);
+        }
+
+        /// <summary>
+        /// Runs the test, then puts back the shipped data file that it changes.
+        /// </summary>
+        internal static void Restoring(string path, Action test)
+        {
+            string shipped = File.ReadAllText(path);
+            try
+            {
+                test();
+            }
+            finally
+            {
+                File.WriteAllText(path, shipped);
+            }
         }
 
         internal static T Field<T>(object owner, string name)
