@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using ScreenOrientation = Microsoft.WindowsCE.Forms.ScreenOrientation;
@@ -28,12 +29,22 @@ namespace Gyrator2.Tests
         public void MinimiseHidesTheWindowAndExitPutsTheScreenBackToAngle0()
         {
             Device.Reset();
-            InfoScreen screen = new InfoScreen();
-            screen.Show();
-            Device.Click(screen, "minimise_MenuItem_Click");
-            Assert.EndsWith(" 6\n", Device.Log());
-            SystemSettings.ScreenOrientation = ScreenOrientation.Angle90;
-            Device.Click(screen, "exit_MenuItem_Click");
+            // Exit ends the message loop of its thread, so the program runs on its own thread.
+            Thread program = new Thread(delegate()
+            {
+                InfoScreen screen = new InfoScreen();
+                screen.Load += delegate
+                {
+                    Device.Click(screen, "minimise_MenuItem_Click");
+                    SystemSettings.ScreenOrientation = ScreenOrientation.Angle90;
+                    Device.Click(screen, "exit_MenuItem_Click");
+                };
+                Application.Run(screen);
+            });
+            program.Start();
+            Assert.True(program.Join(10000));
+            Assert.StartsWith("ShowWindow ", Device.Log());
+            Assert.Contains(" 6\nScreenOrientation Angle90\nScreenOrientation Angle0\n", Device.Log());
             Assert.Equal(ScreenOrientation.Angle0, SystemSettings.ScreenOrientation);
             Device.Reset();
         }
