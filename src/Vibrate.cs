@@ -43,8 +43,8 @@ internal static class Vibrate
       //making the LED to turn on asynchroniousely 
       NLedSetDevice(2, ref settings);
 
-      //delay till settings actualy come into effect 
-      Thread.Sleep((interval < 500) ? interval : 50);
+      //keeping the vibrator on for the whole interval
+      Thread.Sleep(interval);
       //turning the LED off (value = 0)
       settings.OffOnBlink = 0;
       //making the LED to turn off asynchroniousely

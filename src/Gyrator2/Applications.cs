@@ -31,11 +31,12 @@ namespace Gyrator2
 
         internal static void loadRules()
         {
+            StreamReader ruleFile = null;
             try
             {
                 // Cleared first so a reload replaces the rules rather than appending to them.
                 ApplicationList.Clear();
-                StreamReader ruleFile = new StreamReader(path);
+                ruleFile = new StreamReader(path);
                 while (!ruleFile.EndOfStream)
                 {
                     string line = ruleFile.ReadLine();
@@ -48,6 +49,7 @@ namespace Gyrator2
             }
             catch
             {
+                if (ruleFile != null) ruleFile.Close();
                 throw;
             }
         }

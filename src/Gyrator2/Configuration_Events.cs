@@ -142,6 +142,7 @@ namespace Gyrator2
                 eventsList.Items[eventsList.SelectedIndices[0]].SubItems[5].Text = cem.option_SoundFile.Text.Replace(",", "");
                 eventsList.Items[eventsList.SelectedIndices[0]].SubItems[6].Text = cem.option_KeyCode.Text;
             }
+            cem.Dispose();
             this.Show();
         }
 

@@ -963,6 +963,7 @@ namespace Gyrator2 {
 			if (dlg.ShowDialog() == DialogResult.OK) {
 				option_SoundFile.Text = dlg.FileName;
 			}
+			dlg.Dispose();
 		}
 
 		private void soundTest_Button_Click(object sender, EventArgs e) {

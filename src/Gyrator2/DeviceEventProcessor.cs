@@ -78,7 +78,7 @@ namespace Gyrator2
     internal static bool learning = false;
 
     /// <summary>
-    /// Runs on first use of the class, so a missing or malformed file throws from here.
+    /// Runs on first use of the class, so a malformed file throws from here.
     /// </summary>
     static DeviceEventProcessor()
     {
@@ -88,13 +88,17 @@ namespace Gyrator2
 
     internal static void loadEvents()
     {
+      StreamReader sr = null;
       try
       {
         // Cleared before reading, so a failed load leaves the list partly filled.
         EventsList.Clear();
 
+        // No file yet, as on a first run, means no events until saveEvents writes one.
+        if (!File.Exists(path)) return;
+
         // Open file for reading
-        StreamReader sr = new StreamReader(path);
+        sr = new StreamReader(path);
 
         // Read the stream to the end, 
         while (!sr.EndOfStream)
@@ -116,7 +120,7 @@ namespace Gyrator2
         }
         sr.Close();
       }
-      catch { throw; }
+      catch { if (sr != null) sr.Close(); throw; }
     }
 
     internal static void saveEvents()

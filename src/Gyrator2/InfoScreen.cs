@@ -57,6 +57,8 @@ namespace Gyrator2
 
             if (disposing)
             {
+                SensorInfo.vectorsChanged -= new SensorInfo.VectorsChanged(SensorInfo_vectorsChanged);
+                SensorInfo.stylusChanged -= new SensorInfo.StylusChanged(SensorInfo_stylusChanged);
                 if (components != null)
                 {
                     components.Dispose();

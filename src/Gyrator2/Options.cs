@@ -20,9 +20,10 @@ namespace Gyrator2
 
         internal static void loadConfiguration()
         {
+            StreamReader configFile = null;
             try
             {
-                StreamReader configFile = new StreamReader(path);
+                configFile = new StreamReader(path);
                 while (!configFile.EndOfStream)
                 {
                     string line = configFile.ReadLine();
@@ -41,6 +42,7 @@ namespace Gyrator2
             }
             catch
             {
+                if (configFile != null) configFile.Close();
                 throw;
             }
         }

@@ -79,9 +79,10 @@ namespace Gyrator2
 
         internal static void loadSettings()
         {
+            StreamReader settingsFile = null;
             try
             {
-                StreamReader settingsFile = new StreamReader(path);
+                settingsFile = new StreamReader(path);
                 while (!settingsFile.EndOfStream)
                 {
                     string[] setting = settingsFile.ReadLine().Split(',');
@@ -108,6 +109,7 @@ namespace Gyrator2
             }
             catch
             {
+                if (settingsFile != null) settingsFile.Close();
                 throw;
             }
         }

@@ -80,6 +80,9 @@ namespace Gyrator2.Tests
                          "SHDeviceLockAndPrompt\n" +
                          "SetSystemPowerState null 0x100000 0x1000\n" +
                          "SetSystemPowerState null 0x200000 0x1000\n", Device.Log());
+            System.Diagnostics.Stopwatch held = System.Diagnostics.Stopwatch.StartNew();
+            Vibrate.VibrateForInterval(500);
+            Assert.True(held.ElapsedMilliseconds >= 450);
             DeviceEventProcessor.loadEvents();
         }
 
@@ -140,7 +143,7 @@ namespace Gyrator2.Tests
         }
 
         [Fact]
-        public void SavedRulesLoadBackAndAShortLineThrows()
+        public void SavedRulesLoadBackAMissingFileLoadsNoneAndAShortLineThrows()
         {
             Device.Restoring(DeviceEventProcessor.path, delegate
             {
@@ -153,11 +156,12 @@ namespace Gyrator2.Tests
                 Assert.Equal(new object[] { 3, "Both", "<*>Mail", 0x402, 0x83, "a.wav", 13 },
                              new object[] { first.Activation, first.EventName, first.Application, first.DetectionMask, first.OptionMask, first.SoundFile, first.Key });
 
+                File.Delete(DeviceEventProcessor.path);
+                DeviceEventProcessor.loadEvents();
+                Assert.Empty(DeviceEventProcessor.EventsList);
+
                 File.WriteAllText(DeviceEventProcessor.path, "Short,*,1,15,1\n");
                 Assert.Throws<IndexOutOfRangeException>(() => DeviceEventProcessor.loadEvents());
-                // The failed load leaves its reader open until it is collected.
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
             });
             DeviceEventProcessor.loadEvents();
         }
