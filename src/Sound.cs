@@ -31,8 +31,7 @@ public class Sound
   {
     try
     {
-      // SND.ASYNC | SND.FILENAME
-      PlaySound(soundLocation + fileName, IntPtr.Zero, 0x00020001);
+      PlaySound(soundLocation + fileName, IntPtr.Zero, (int)(SND.ASYNC | SND.FILENAME));
     }
     catch { }
   }

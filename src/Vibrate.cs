@@ -39,14 +39,14 @@ internal static class Vibrate
       //setting 2-nd system LED
       settings.LedNum = 1;
       //turning the LED on
-      settings.OffOnBlink = 1;
+      settings.OffOnBlink = (int)LedState.On;
       //making the LED to turn on asynchroniousely 
       NLedSetDevice(2, ref settings);
 
       //keeping the vibrator on for the whole interval
       Thread.Sleep(interval);
-      //turning the LED off (value = 0)
-      settings.OffOnBlink = 0;
+      //turning the LED off
+      settings.OffOnBlink = (int)LedState.Off;
       //making the LED to turn off asynchroniousely
       NLedSetDevice(2, ref settings);
     }

@@ -120,7 +120,7 @@ namespace Gyrator2
         {
             StringBuilder windowTitleText = new StringBuilder(256);
             // Titles longer than 255 characters are cut; a zero return gives an empty string.
-            if ((GetWindowText(GetForegroundWindow(), windowTitleText, 256)) > 0)
+            if ((GetWindowText(GetForegroundWindow(), windowTitleText, windowTitleText.Capacity)) > 0)
             {
                 return windowTitleText.ToString();
             }

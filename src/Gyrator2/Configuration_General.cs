@@ -27,7 +27,7 @@ namespace Gyrator2
       yThreshold.Value = (decimal)(SensorInfo.yThreshold * 10.0f);
       zThreshold.Value = (decimal)(SensorInfo.zThreshold * 10.0f);
       movementSensitivity.Value = (decimal)(SensorInfo.Sensitivity * 10.0f);
-      pollingInterval.Value = (decimal)SensorInfo.PollingInterval;
+      pollingInterval.Value = SensorInfo.PollingInterval;
       hideOnLoad.Checked = Options.hideOnLoad;
     }
     /// <summary>
