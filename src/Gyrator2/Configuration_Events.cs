@@ -173,7 +173,7 @@ namespace Gyrator2
         /// Gives the name column whatever width is left, with 16 pixels reserved. For example, 240
         /// - (0 + 20 + 0 + 0 + 16) = 204.
         /// </summary>
-        private void Options_Events_Resize(object sender, System.EventArgs e)
+        private void Configuration_Events_Resize(object sender, System.EventArgs e)
         {
             eventsList.Columns[0].Width = Screen.PrimaryScreen.Bounds.Width -
                 (eventsList.Columns[1].Width +
@@ -271,10 +271,10 @@ namespace Gyrator2
         /// </summary>
         private int getActivationMask()
         {
-            int temp = 0;
-            temp += (activationStylus.Checked) ? 2 : 0;
-            temp += (activationOrientation.Checked) ? 1 : 0;
-            return temp;
+            int activationMask = 0;
+            activationMask += (activationStylus.Checked) ? 2 : 0;
+            activationMask += (activationOrientation.Checked) ? 1 : 0;
+            return activationMask;
         }
 
         /// <summary> 
@@ -482,7 +482,7 @@ namespace Gyrator2
             this.MinimizeBox = false;
             this.Name = "Configuration_Events";
             this.Text = "Event Configuration";
-            this.Resize += new System.EventHandler(this.Options_Events_Resize);
+            this.Resize += new System.EventHandler(this.Configuration_Events_Resize);
             this.ResumeLayout(false);
 
         }

@@ -54,7 +54,7 @@ namespace Gyrator2 {
 		internal System.Windows.Forms.ListBox keySelection;
 		internal System.Windows.Forms.TextBox option_KeyCode;
 		private System.Windows.Forms.Label orientation_InstructionLabel;
-		private System.Windows.Forms.Label stylue_Instructions;
+		private System.Windows.Forms.Label stylus_Instructions;
 		private System.Windows.Forms.Label event_Instructions;
 		private System.Windows.Forms.Label overview_Instructions;
 
@@ -101,7 +101,7 @@ namespace Gyrator2 {
 			this.orientation_Landscape = new System.Windows.Forms.CheckBox();
 			this.orientation_Portrait = new System.Windows.Forms.CheckBox();
 			this.stylusChooser = new System.Windows.Forms.TabPage();
-			this.stylue_Instructions = new System.Windows.Forms.Label();
+			this.stylus_Instructions = new System.Windows.Forms.Label();
 			this.stylus_Label = new System.Windows.Forms.Label();
 			this.option_StylusOut = new System.Windows.Forms.CheckBox();
 			this.option_StylusIn = new System.Windows.Forms.CheckBox();
@@ -447,7 +447,7 @@ namespace Gyrator2 {
 			// 
 			// stylusChooser
 			// 
-			this.stylusChooser.Controls.Add(this.stylue_Instructions);
+			this.stylusChooser.Controls.Add(this.stylus_Instructions);
 			this.stylusChooser.Controls.Add(this.stylus_Label);
 			this.stylusChooser.Controls.Add(this.option_StylusOut);
 			this.stylusChooser.Controls.Add(this.option_StylusIn);
@@ -456,15 +456,15 @@ namespace Gyrator2 {
 			this.stylusChooser.Size = new System.Drawing.Size(480, 497);
 			this.stylusChooser.Text = "Stylus";
 			// 
-			// stylue_Instructions
+			// stylus_Instructions
 			// 
-			this.stylue_Instructions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-			this.stylue_Instructions.Font = new System.Drawing.Font("Tahoma", 6F, System.Drawing.FontStyle.Regular);
-			this.stylue_Instructions.ForeColor = System.Drawing.SystemColors.Highlight;
-			this.stylue_Instructions.Location = new System.Drawing.Point(7, 473);
-			this.stylue_Instructions.Name = "stylue_Instructions";
-			this.stylue_Instructions.Size = new System.Drawing.Size(466, 24);
-			this.stylue_Instructions.Text = "Check only the stylus states you want the event to apply to...";
+			this.stylus_Instructions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			this.stylus_Instructions.Font = new System.Drawing.Font("Tahoma", 6F, System.Drawing.FontStyle.Regular);
+			this.stylus_Instructions.ForeColor = System.Drawing.SystemColors.Highlight;
+			this.stylus_Instructions.Location = new System.Drawing.Point(7, 473);
+			this.stylus_Instructions.Name = "stylus_Instructions";
+			this.stylus_Instructions.Size = new System.Drawing.Size(466, 24);
+			this.stylus_Instructions.Text = "Check only the stylus states you want the event to apply to...";
 			// 
 			// stylus_Label
 			// 
@@ -781,7 +781,7 @@ namespace Gyrator2 {
 			this.MinimizeBox = false;
 			this.Name = "Configuration_Events_Modify";
 			this.Text = "Modify Event";
-			this.Resize += new System.EventHandler(this.Options_ModifyEvent_Resize);
+			this.Resize += new System.EventHandler(this.Configuration_Events_Modify_Resize);
 			this.actionConfiguration.ResumeLayout(false);
 			this.overview.ResumeLayout(false);
 			this.applicationChooser.ResumeLayout(false);
@@ -804,8 +804,6 @@ namespace Gyrator2 {
 			option_SoundFile.Text = SoundFile;
 			option_KeyCode.Text = Key.ToString();
 
-			// Options_ModifyEvent constructor
-			#region
 			if ((OrientationMask & 1) > 0)
 				this.orientation_Portrait.Checked = true;
 			// Orientation bits: 1 Portrait, 2 Landscape, 4 Reverse-Portrait, 8 Reverse-Landscape,
@@ -850,26 +848,21 @@ namespace Gyrator2 {
 			// The learn and any-window rows come from InitializeComponent, so known applications
 			// are appended below them.
 			loadApplicationList();
-			#endregion
 		}
 
 		private void loadApplicationList() {
-			// Options_ModifyEvent_LoadApplicationList
-			#region
 			foreach (Applications.Application _application in Applications.ApplicationList) {
 				String[] _object = new String[2];
 				_object[0] = _application.Title;
 				_object[1] = _application.Detail;
 				ApplicationChoiceList.Items.Add(new ListViewItem(_object));
 			}
-			#endregion
 		}
 
 		/// <summary>
 		/// Each option adds a distinct power of two, so the sum equals a bitwise OR.
 		/// </summary>
 		internal Int32 getEventMask() {
-			// Options_ModifyEvent get EventMask
 			Int32 EventMask = 0;
 			EventMask += (option_Rotate.Checked) ? 1 : 0;
 			EventMask += (option_Sound.Checked) ? 2 : 0;
@@ -886,7 +879,6 @@ namespace Gyrator2 {
 		/// Example: Portrait, Landscape and stylus removed give 1 + 2 + 2048 = 2051.
 		/// </summary>
 		internal Int32 getOrientationMask() {
-			// Options_ModifyEvent get OrientationMask
 			Int32 OrientationMask = 0;
 			OrientationMask += (orientation_Portrait.Checked) ? 1 : 0;
 			OrientationMask += (orientation_Landscape.Checked) ? 2 : 0;
@@ -906,7 +898,6 @@ namespace Gyrator2 {
 			// A pen insert is the signal that the user has tapped the target window. The class or
 			// title of whatever window is in front at that moment is captured.
 			if (state == SensorInfo.StylusStates.Stylus_In) {
-				#region
 				try {
 					// LearningType 1 learns the window class and 2 learns the title. Any other
 					// value, such as 0 after learning ends, leaves the text unchanged.
@@ -922,7 +913,6 @@ namespace Gyrator2 {
 					// dialog and unhooks this handler.
 					toggleControlAvailability(DeviceEventProcessor.learning = false, 0);
 				}
-				#endregion
 			}
 		}
 
@@ -952,8 +942,7 @@ namespace Gyrator2 {
 		/// The Class column has width 0, so Name fills the screen less fixed margins. For example,
 		/// a 480-pixel screen gives 480 - 18 - 0 - 26 = 436.
 		/// </summary>
-		private void Options_ModifyEvent_Resize(object sender, EventArgs e) {
-			// Options_ModifyEvent_Resize
+		private void Configuration_Events_Modify_Resize(object sender, EventArgs e) {
 			ApplicationChoiceList.Columns[0].Width = Screen.PrimaryScreen.Bounds.Width - 18 - ApplicationChoiceList.Columns[1].Width - 26;
 		}
 
@@ -976,19 +965,15 @@ namespace Gyrator2 {
 			if (DeviceEventProcessor.learning) {
 				toggleControlAvailability(DeviceEventProcessor.learning = false, 0);
 			} else {
-				// Options_ModifyEvent_Close
 				DialogResult = DialogResult.Cancel;
 			}
 		}
 
 		private void applyButton_Click(object sender, EventArgs e) {
-			// Options_ModifyEvent_Apply
 			DialogResult = DialogResult.OK;
 		}
 
 		private void ApplicationChoiceList_ItemActivate(object sender, EventArgs e) {
-			// Options_Item_Activate
-			#region
 			if (ApplicationChoiceList.SelectedIndices.Count > 0) {
 				// Column 1 holds either a sentinel ("<any>", "<learn class>", "<learn title>")
 				// from the fixed top rows or a real value from the application list. Only the
@@ -1011,7 +996,6 @@ namespace Gyrator2 {
 				}
 
 			}
-			#endregion
 		}
 
 		private void option_Sound_CheckStateChanged(object sender, EventArgs e) {

@@ -89,7 +89,7 @@ namespace Gyrator2
       this.applyButton.Text = "Apply";
       this.applyButton.Click += new System.EventHandler(this.applyButton_Click);
 
-      // tabControl1
+      // optionsContainer
       this.optionsContainer.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
                     | AnchorStyles.Left)
                     | AnchorStyles.Right));

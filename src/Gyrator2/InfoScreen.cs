@@ -19,7 +19,7 @@ namespace Gyrator2
         private System.Windows.Forms.MenuItem minimise_MenuItem;
         private System.Windows.Forms.MenuItem mainMenu;
         private System.Windows.Forms.MenuItem about_MenuItem;
-        private System.Windows.Forms.MenuItem seperator1;
+        private System.Windows.Forms.MenuItem separator1;
         private System.Windows.Forms.MenuItem exit_MenuItem;
 
         [DllImport("coredll.dll")]
@@ -81,7 +81,7 @@ namespace Gyrator2
             this.options_Events_MenuItem = new System.Windows.Forms.MenuItem();
             this.options_General_MenuItem = new System.Windows.Forms.MenuItem();
             this.about_MenuItem = new System.Windows.Forms.MenuItem();
-            this.seperator1 = new System.Windows.Forms.MenuItem();
+            this.separator1 = new System.Windows.Forms.MenuItem();
             this.exit_MenuItem = new System.Windows.Forms.MenuItem();
             this.orientation_Title = new System.Windows.Forms.Label();
             this.orientation_Display = new System.Windows.Forms.Label();
@@ -106,7 +106,7 @@ namespace Gyrator2
             this.mainMenu.MenuItems.Add(this.options_Events_MenuItem);
             this.mainMenu.MenuItems.Add(this.options_General_MenuItem);
             this.mainMenu.MenuItems.Add(this.about_MenuItem);
-            this.mainMenu.MenuItems.Add(this.seperator1);
+            this.mainMenu.MenuItems.Add(this.separator1);
             this.mainMenu.MenuItems.Add(this.exit_MenuItem);
             this.mainMenu.Text = "Menu";
             // 
@@ -125,9 +125,9 @@ namespace Gyrator2
             this.about_MenuItem.Text = "About";
             this.about_MenuItem.Click += new System.EventHandler(this.about_MenuItem_Click);
             // 
-            // seperator1
+            // separator1
             // 
-            this.seperator1.Text = "-";
+            this.separator1.Text = "-";
             // 
             // exit_MenuItem
             // 
